@@ -1,0 +1,17 @@
+using UnityEngine;
+
+/// <summary>
+/// Scales sizes laid out for the 960x640 design screen to the current screen.
+/// </summary>
+public class Utils
+{
+    public static float getX(float x)
+    {
+        return x * Screen.width / 960f;
+    }
+
+    public static float getY(float y)
+    {
+        return y * Screen.height / 640f;
+    }
+}
