@@ -110,10 +110,10 @@ public class LevelScene
         Box(Make("Sand Deposit", 90f, -0.4f, 120f), 12f, 0.2f, 12f);
         Box(Make("Terrain", 100f, -1f, 100f), 200f, 1f, 200f);
         Box(Make("Body_LOD3", 100f, 1f, 100f), 2f, 2f, 3f);
-        Box(Make("ParkFront1", 98f, 0f, 112f, tag: "ParkFront"), 2f, 0.2f, 2f);
-        Box(Make("ParkFront2", 102f, 0f, 112f, tag: "ParkFront"), 2f, 0.2f, 2f);
-        Box(Make("ParkBack1", 98f, 0f, 108f, tag: "ParkBack"), 2f, 0.2f, 2f);
-        Box(Make("ParkBack2", 102f, 0f, 108f, tag: "ParkBack"), 2f, 0.2f, 2f);
+        Box(Make("ParkFront1", 98f, 0f, 102f, tag: "ParkFront"), 2f, 0.2f, 2f);
+        Box(Make("ParkFront2", 102f, 0f, 102f, tag: "ParkFront"), 2f, 0.2f, 2f);
+        Box(Make("ParkBack1", 98f, 0f, 98f, tag: "ParkBack"), 2f, 0.2f, 2f);
+        Box(Make("ParkBack2", 102f, 0f, 98f, tag: "ParkBack"), 2f, 0.2f, 2f);
         Make("Cube1", 98f, 0.5f, 102f).AddComponent<Cube1Script>();
         Make("Cube2", 102f, 0.5f, 102f).AddComponent<Cube2Script>();
         Make("Cube3", 98f, 0.5f, 98f).AddComponent<Cube3Script>();

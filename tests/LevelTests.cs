@@ -227,13 +227,13 @@ public class LevelTests : Play
     {
         Func<bool>[] parked = { () => Constants.cube1Parked, () => Constants.cube2Parked, () => Constants.cube3Parked, () => Constants.cube4Parked };
         var game = Level(1, "tap StartButton");
-        At(game, corner).position = At(game, pad).position + new Vector3(0f, 0.5f, 0f);
-        Run(game, "wait 0.02");
         Assert.True(parked[flag]());
         At(game, corner).position = At(game, wrongPad).position + new Vector3(0f, 0.5f, 0f);
         Run(game, "wait 0.02");
         Assert.False(parked[flag]());
         At(game, corner).position = At(game, pad).position + new Vector3(0f, 0.5f, 0f);
+        Run(game, "wait 0.02");
+        Assert.True(parked[flag]());
         Constants.isGameOver = true;
         Run(game, "wait 0.02");
         Assert.False(parked[flag]());
