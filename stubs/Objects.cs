@@ -35,7 +35,7 @@ namespace UnityEngine
         public GameObject gameObject { get; internal set; }
         public Transform transform => gameObject.transform;
         public string tag => gameObject.tag;
-        public override string name { get => gameObject.name; set => gameObject.name = value; }
+        public override string name => gameObject.name;
         public Renderer renderer => GetComponent<Renderer>();
         public AudioSource audio => GetComponent<AudioSource>();
 
@@ -145,7 +145,7 @@ namespace UnityEngine
         }
 
         public Quaternion rotation { get => new Quaternion { eulerAngles = euler }; set => eulerAngles = value.eulerAngles; }
-        public Quaternion localRotation { get => rotation; set => rotation = value; }
+        public Quaternion localRotation => rotation;
 
         public void Rotate(Vector3 angles) => eulerAngles = euler + angles;
         public void Rotate(float x, float y, float z) => Rotate(new Vector3(x, y, z));
