@@ -61,7 +61,7 @@ public class LevelScene
 
         var excavator = Make("Excavator", 100f, 0f, 100f);
         excavator.AddComponent<Rigidbody>();
-        var mainCamera = Make("MainCamera", 100f, 4f, 90f);
+        var mainCamera = Make("MainCamera", 100f, 3f, 99f);
         Game.MainCam = mainCamera.AddComponent<Camera>();
         mainCamera.AddComponent<AudioSource>();
         var view = mainCamera.AddComponent<CameraMovement>();

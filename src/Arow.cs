@@ -7,13 +7,11 @@ public class Arow : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-	
+		// Started once: the looping move keeps bobbing on its own.
+		iTween.MoveBy (this.gameObject, iTween.Hash ("y", 2, "time", (float)0.5, "looptype", iTween.LoopType.pingPong));
 	}
 	
 	// Update is called once per frame
 	void Update () {
-		// Runs every frame, so a fresh iTween move is started on each Update while earlier ones
-		// keep going.
-		iTween.MoveBy (this.gameObject, iTween.Hash ("y", 2, "time", (float)0.5, "looptype", iTween.LoopType.pingPong));
 	}
 }

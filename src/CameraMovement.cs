@@ -20,13 +20,13 @@ public class CameraMovement : MonoBehaviour
     public float speed = 1.0f;
     private float tempTime = 3.1f;
 
-    void Start()
+    void OnEnable()
     {
 
         print("Initialize the Camera Movement Script");
 
-        // Progress is measured from this time, so re-enabling the component without resetting
-        // startTime jumps the camera toward the end.
+        // Progress is measured from this time, which is set each time the component is enabled,
+        // so every journey starts from its own marker.
         startTime = Time.time;
 
         // If both markers share a position, this is zero and fracJourney becomes infinite or NaN.
@@ -59,8 +59,9 @@ public class CameraMovement : MonoBehaviour
             transform.position = Vector3.Lerp(endMarker.position, startMarker.position, fracJourney);
         }
         // Vector3 == uses an approximate comparison, and the clamped Lerp lands exactly on the
-        // marker, so this triggers once the journey completes.
-        if (gameObject.transform.position == startMarker.transform.position)
+        // marker, so this triggers once the journey completes. Only the marker the journey heads
+        // for is checked, since the first frame sits on the one it leaves.
+        if (!Constants.isMainCam && gameObject.transform.position == startMarker.transform.position)
         {
             gameObject.transform.rotation = startMarker.transform.rotation;
             gameObject.GetComponent<CameraMovement>().enabled = false;
@@ -68,7 +69,7 @@ public class CameraMovement : MonoBehaviour
         }
         // Arriving at the end sets the inside-view flags and flips isMainCam so the next run goes
         // back.
-        if (gameObject.transform.position == endMarker.transform.position)
+        if (Constants.isMainCam && gameObject.transform.position == endMarker.transform.position)
         {
             gameObject.transform.rotation = endMarker.transform.rotation;
             print("Camera Reached the Destination");

@@ -28,7 +28,7 @@ public GameObject Gear4;
     private Rect third;
     private Rect upperPart;
 
-    private Vector2 firstPressPos;
+    private Vector2[] firstPressPos = new Vector2[4];
     private Vector2 secondPressPos;
 
     private Vector2 currentSwipe;
@@ -73,6 +73,10 @@ public GameObject Gear4;
         Constants.wholeSwipeDownAllowed = true;
         Constants.wholeSwipeLeftAllowed = true;
         Constants.wholeSwipeRightAllowed = true;
+        Constants.joystickMovement = Constants.isDownMovment1 = false;
+        Constants.isUpMovement2 = Constants.isDownMovement2 = false;
+        Constants.isUpMovement3 = Constants.isDownMovement3 = false;
+        Constants.isUpMovement4 = Constants.isDownMovement4 = Constants.isForward4 = Constants.isBackward4 = false;
         
 
     }
@@ -82,7 +86,7 @@ public GameObject Gear4;
     private void OnGUI()
     {
         // The rects are rebuilt on every OnGUI call, so they follow resolution and orientation
-        // changes. Swipe runs in FixedUpdate and uses whatever was built last. Before the first
+        // changes. Swipe runs in Update and uses whatever was built last. Before the first
         // OnGUI call all rects are zero-sized and no zone matches. Example at 1920x1080: x spans
         // 1593.6 to 1785.6 and y starts at 702. The height of 0.8 of the screen reaches past the
         // bottom edge, so the zone covers everything down to the bottom.
@@ -118,9 +122,9 @@ public GameObject Gear4;
                 if (touch.phase == TouchPhase.Began)
 
                 {
-                    // firstPressPos is shared by all four zones. A Began in any zone overwrites
-                    // the start point that the other zones measure from.
-                    firstPressPos = new Vector2(touch.position.x, touch.position.y);
+                    // Each zone keeps its own start point, so a Began in another zone does not
+                    // move the point that this zone measures from.
+                    firstPressPos[0] = new Vector2(touch.position.x, touch.position.y);
 
 
 
@@ -134,7 +138,7 @@ public GameObject Gear4;
                     secondPressPos = new Vector2(touch.position.x, touch.position.y);
 
 
-                    currentSwipe = new Vector3(secondPressPos.x - firstPressPos.x, secondPressPos.y - firstPressPos.y);
+                    currentSwipe = new Vector3(secondPressPos.x - firstPressPos[0].x, secondPressPos.y - firstPressPos[0].y);
 
                     // After normalising, the checks below compare direction only, not distance. A
                     // component between -0.5 and 0.5 keeps the swipe within 30 degrees of the main
@@ -162,9 +166,9 @@ public GameObject Gear4;
                             // again before the step ends. The down branch only sees it as true if
                             // something else sets it.
                             Constants.isCollision = true;
-                        // Swipe runs from FixedUpdate, where Time.deltaTime returns the fixed
-                        // step. At the default 0.02 s this is 0.1 degrees per step, or 5 degrees
-                        // per second. Arm and bucket use factor 10, giving 10 degrees per second.
+                        // Swipe runs from Update, where Time.deltaTime is the frame's length. This
+                        // is 5 degrees per second, e.g. 0.1 degrees in a 0.02 s frame. Arm and
+                        // bucket use factor 10, giving 10 degrees per second.
                         rootJoint.transform.Rotate(-1f * Time.deltaTime * 5, 0f, 0f);
                         // GetInt returns 0 when the key has never been saved, so sound stays off
                         // until it is enabled in the settings.
@@ -239,9 +243,9 @@ public GameObject Gear4;
             }
 
             
-            else
+            else if (Input.touchCount == 1)
             {
-                ExcavatorSound.SetActive(false);
+                if (Constants.joystickMovement || Constants.isDownMovment1) ExcavatorSound.SetActive(false);
                 if (Constants.joystickMovement == true)
                 {
                     Constants.joystickMovement = false;
@@ -263,7 +267,7 @@ public GameObject Gear4;
                 if (touch.phase == TouchPhase.Began)
 
                 {
-                    firstPressPos = new Vector2(touch.position.x, touch.position.y);
+                    firstPressPos[1] = new Vector2(touch.position.x, touch.position.y);
                 }
                 if (touch.phase == TouchPhase.Moved || touch.phase == TouchPhase.Stationary)
 
@@ -271,7 +275,7 @@ public GameObject Gear4;
                     secondPressPos = new Vector2(touch.position.x, touch.position.y);
 
 
-                    currentSwipe = new Vector3(secondPressPos.x - firstPressPos.x, secondPressPos.y - firstPressPos.y);
+                    currentSwipe = new Vector3(secondPressPos.x - firstPressPos[1].x, secondPressPos.y - firstPressPos[1].y);
 
                     currentSwipe.Normalize();
 
@@ -358,9 +362,9 @@ public GameObject Gear4;
 
 
             }
-            else
+            else if (Input.touchCount == 1)
             {
-                ExcavatorSound.SetActive(false);
+                if (Constants.isUpMovement2 || Constants.isDownMovement2) ExcavatorSound.SetActive(false);
                 if (Constants.isUpMovement2 == true)
                 {
                     Constants.isUpMovement2 = false;
@@ -382,7 +386,7 @@ public GameObject Gear4;
                 if (touch.phase == TouchPhase.Began)
 
                 {
-                    firstPressPos = new Vector2(touch.position.x, touch.position.y);
+                    firstPressPos[2] = new Vector2(touch.position.x, touch.position.y);
 
 
 
@@ -396,7 +400,7 @@ public GameObject Gear4;
                     secondPressPos = new Vector2(touch.position.x, touch.position.y);
 
 
-                    currentSwipe = new Vector3(secondPressPos.x - firstPressPos.x, secondPressPos.y - firstPressPos.y);
+                    currentSwipe = new Vector3(secondPressPos.x - firstPressPos[2].x, secondPressPos.y - firstPressPos[2].y);
 
                     currentSwipe.Normalize();
                    
@@ -480,9 +484,9 @@ public GameObject Gear4;
                 }
 
             }
-            else
+            else if (Input.touchCount == 1)
             {
-                ExcavatorSound.SetActive(false);
+                if (Constants.isUpMovement3 || Constants.isDownMovement3) ExcavatorSound.SetActive(false);
                 if (Constants.isUpMovement3 == true)
                 {
                     Constants.isUpMovement3 = false;
@@ -504,7 +508,7 @@ public GameObject Gear4;
                 if (touch.phase == TouchPhase.Began)
 
                 {
-                    firstPressPos = new Vector2(touch.position.x, touch.position.y);
+                    firstPressPos[3] = new Vector2(touch.position.x, touch.position.y);
             }
                 if (touch.phase == TouchPhase.Moved || touch.phase == TouchPhase.Stationary)
 
@@ -512,7 +516,7 @@ public GameObject Gear4;
                     secondPressPos = new Vector2(touch.position.x, touch.position.y);
 
 
-                    currentSwipe = new Vector3(secondPressPos.x - firstPressPos.x, secondPressPos.y - firstPressPos.y);
+                    currentSwipe = new Vector3(secondPressPos.x - firstPressPos[3].x, secondPressPos.y - firstPressPos[3].y);
 
                     currentSwipe.Normalize();
 
@@ -538,9 +542,9 @@ public GameObject Gear4;
 
                        }
                        // Driving moves the transform directly rather than through the Rigidbody.
-                       // At a fixed step of 0.02 s this is 0.1 units per step, or 5 units per
-                       // second along local z.
-                       transform.Translate(0f, 0f, 1f * Time.fixedDeltaTime * 5);
+                       // This is 5 units per second along local z, e.g. 0.1 units in a 0.02 s
+                       // frame.
+                       transform.Translate(0f, 0f, 1f * Time.deltaTime * 5);
                       
                       
 
@@ -564,7 +568,7 @@ public GameObject Gear4;
                             Gear4.transform.Rotate(new Vector3(-10f, 0, 0));
 
                         }
-                        transform.Translate(0f, 0f,-1f * Time.fixedDeltaTime * 5);
+                        transform.Translate(0f, 0f,-1f * Time.deltaTime * 5);
                       
                        
                     }
@@ -585,7 +589,7 @@ public GameObject Gear4;
                         {
                             // The turn rate is 15 degrees per second around local y. Turning is
                             // suppressed while isCollision is true, but the lever still tilts.
-                            transform.Rotate(0f, -1f * Time.fixedDeltaTime * 15, 0f);
+                            transform.Rotate(0f, -1f * Time.deltaTime * 15, 0f);
                             ExcavatorSound.SetActive(true);
                         }
                       
@@ -614,7 +618,7 @@ public GameObject Gear4;
                         if (Constants.isCollision == false)
                         {
                        
-                            transform.Rotate(0f, 1f* Time.fixedDeltaTime * 15, 0f);
+                            transform.Rotate(0f, 1f* Time.deltaTime * 15, 0f);
                             ExcavatorSound.SetActive(true);
                             Constants.isLeft = true;
                      
@@ -646,8 +650,8 @@ public GameObject Gear4;
 
                     }
                 ExcavatorSound.SetActive(false);
-                    // throttle is reset whenever a driving touch ends or a touch lands outside the
-                    // driving zone. Nothing in this method raises it.
+                    // throttle is reset whenever a driving touch ends or the only touch lands outside
+                    // the driving zone. Nothing in this method raises it.
                     throttle = 0;
 
 
@@ -668,10 +672,10 @@ public GameObject Gear4;
                 }
 
             }
-            else
+            else if (Input.touchCount == 1)
                 {
                 throttle = 0;
-                ExcavatorSound.SetActive(false);
+                if (Constants.isUpMovement4 || Constants.isDownMovement4 || Constants.isForward4 || Constants.isBackward4) ExcavatorSound.SetActive(false);
                 if (Constants.isUpMovement4 == true)
                 {
                     Constants.isUpMovement4 = false;
@@ -704,13 +708,14 @@ public GameObject Gear4;
     }
     
     /// <summary>
-    /// Input is polled once per physics step. Swipe speeds therefore scale with the fixed timestep
-    /// rather than with the frame rate.
+    /// Input is polled every frame, so no touch's Began or Ended phase is missed, and speeds follow
+    /// the frame's Time.deltaTime. Like the physics steps, polling stops while time stands still.
     /// </summary>
-    private void FixedUpdate()
+    private void Update()
     {
 
-        Swipe();
+        if (Time.timeScale > 0)
+            Swipe();
       
 
 

@@ -205,6 +205,7 @@ public class GameControllerLevel3 : MonoBehaviour {
 			}
 			else{
 				GameObject.Find ("admob").GetComponent<GoogleMobileAdsDemoScript> ().HideBanner ();
+				JoySticks.SetActive(true);
 				PauseLayer.SetActive (false);
 				Constants.isGamePaused = false;
 				Time.timeScale=1f;
@@ -266,7 +267,7 @@ public class GameControllerLevel3 : MonoBehaviour {
 	}
 	
 	public void GamePaused() {
-		enableBackAction = false;
+		enableBackAction = true;
 		JoySticks.SetActive(false);
 		Constants.isGamePaused = true;
 		GameObject.Find ("admob").GetComponent<GoogleMobileAdsDemoScript> ().showInterstitial ();

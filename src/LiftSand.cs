@@ -35,11 +35,10 @@ public class LiftSand : MonoBehaviour {
 
 				SandPile = col.collider.gameObject;
 				// Each scoop shrinks the pile by 4, 2 and 4 in scale, e.g. (12,6,12) becomes
-				// (8,4,8). Nothing clamps this, so repeated scoops can drive the scale to zero or
-				// below.
-				SandPile.transform.localScale = new Vector3(SandPile.transform.localScale.x - 4.0f, 
-				                                            SandPile.transform.localScale.y - 2.0f, 
-				                                            SandPile.transform.localScale.z - 4.0f);
+				// (8,4,8), down to zero and no further.
+				SandPile.transform.localScale = new Vector3(Mathf.Max(0f, SandPile.transform.localScale.x - 4.0f), 
+				                                            Mathf.Max(0f, SandPile.transform.localScale.y - 2.0f), 
+				                                            Mathf.Max(0f, SandPile.transform.localScale.z - 4.0f));
 
 				SandOnBucket.SetActive(true);
 				Constants.bucketHasSand = true;

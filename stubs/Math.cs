@@ -1,9 +1,14 @@
-// Stand-in for the Unity engine's value types (vectors, rotations, rectangles, rays), with only
+// Stand-in for the Unity engine's math and value types (vectors, rotations, rectangles, rays), with only
 // the members the game's scripts use. Not the engine: a plain replacement that lets the scripts run.
 using System;
 
 namespace UnityEngine
 {
+    public static class Mathf
+    {
+        public static float Max(float a, float b) => Math.Max(a, b);
+    }
+
     public struct Vector2
     {
         public float x, y;

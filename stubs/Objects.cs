@@ -44,16 +44,26 @@ namespace UnityEngine
 
     public class Behaviour : Component
     {
-        public bool enabled = true;
+        bool on = true;
+
+        public bool enabled
+        {
+            get => on;
+            set { on = value; Switched(); }
+        }
+
+        /// <summary>Called when the behaviour is switched on or off.</summary>
+        internal virtual void Switched() { }
     }
 
     public class MonoBehaviour : Behaviour
     {
-        internal bool started;
-        internal readonly Action start, update, fixedUpdate, onGUI;
+        internal bool started, wasRunning;
+        internal readonly Action onEnable, start, update, fixedUpdate, onGUI;
 
         public MonoBehaviour()
         {
+            onEnable = Message("OnEnable");
             start = Message("Start");
             update = Message("Update");
             fixedUpdate = Message("FixedUpdate");
@@ -62,6 +72,13 @@ namespace UnityEngine
 
         /// <summary>Whether the frame loop calls this behaviour.</summary>
         internal bool runs => enabled && gameObject.activeInHierarchy;
+
+        /// <summary>Calls OnEnable if the behaviour has come to run since it last ran.</summary>
+        internal override void Switched()
+        {
+            if (runs && !wasRunning) onEnable?.Invoke();
+            wasRunning = runs;
+        }
 
         Action Message(string method)
         {

@@ -11,13 +11,14 @@ namespace UnityEngine
     /// <summary>The frame loop and the scene, for the host to drive.</summary>
     public static class Engine
     {
-        /// <summary>Seconds of game time in one frame at timeScale 1: one fixed step.</summary>
-        public const float FrameLength = 0.02f;
+        /// <summary>Seconds of game time in one frame at timeScale 1; the host may change it, as a device's frame rate varies.</summary>
+        public static float FrameLength = 0.02f;
 
         internal static readonly List<GameObject> objects = new List<GameObject>();
         static readonly List<string> sceneNames = new List<string>();
         static readonly Dictionary<string, Action> loaders = new Dictionary<string, Action>();
         static readonly List<(IEnumerator body, double at)> routines = new List<(IEnumerator, double)>();
+        static double physicsDue;
         internal static string pending;
 
         /// <summary>Names a scene, in build order, and the loader that builds it.</summary>
@@ -30,17 +31,20 @@ namespace UnityEngine
         internal static string SceneName(int index) => index >= 0 && index < sceneNames.Count ? sceneNames[index] : "";
 
         /// <summary>
-        /// One frame: Start for behaviours that have not started, FixedUpdate (while time runs),
-        /// Update, the coroutines whose wait is over, OnGUI; then time moves on, the frame's input is
-        /// cleared, and a level asked for is loaded.
+        /// One frame: OnEnable for behaviours that have come to run (one switched on by a script is
+        /// told at once), Start for those that have not
+        /// started, FixedUpdate once for each fixed step the frame's scaled time has filled (none
+        /// while time stands), Update, the coroutines whose wait is over, OnGUI; then time moves on,
+        /// the frame's input is cleared, and a level asked for is loaded.
         /// </summary>
         public static void Step()
         {
             LoadPending();
             var behaviours = objects.SelectMany(o => o.components).OfType<MonoBehaviour>().ToList();
+            foreach (var b in behaviours) b.Switched();
             foreach (var b in behaviours)
                 if (b.runs && !b.started) { b.started = true; b.start?.Invoke(); }
-            if (Time.timeScale > 0f)
+            for (physicsDue += FrameLength * Time.timeScale; physicsDue >= Time.fixedDeltaTime - 1e-6; physicsDue -= Time.fixedDeltaTime)
             {
                 Time.inFixedStep = true;
                 foreach (var b in behaviours) if (b.runs && b.started) b.fixedUpdate?.Invoke();
@@ -87,7 +91,7 @@ namespace UnityEngine
         internal static bool inFixedStep;
 
         public static float timeScale = 1f;
-        public static float fixedDeltaTime = Engine.FrameLength;
+        public static float fixedDeltaTime = 0.02f;
         public static float time => (float)now;
 
         /// <summary>The fixed step inside FixedUpdate, else this frame's scaled length.</summary>

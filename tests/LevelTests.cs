@@ -34,39 +34,81 @@ public class LevelTests : Play
     [Fact]
     public void CameraButtonMovesTheCameraToTheOtherView()
     {
-        var game = Level(1, "tap StartButton", "tap CameraButton");
+        var game = Level(1, "tap StartButton", "tap CameraButton", "wait 1");
         var camera = At(game, "MainCamera");
-        Assert.True(camera.position == At(game, "CabView").position);
-        Assert.True(Constants.CameraInside && !Constants.isMainCam);
+        Assert.True(camera.position != At(game, "CabView").position && camera.position != At(game, "OutsideView").position);
         Assert.False(game.Scene.Game.DriveFrame.renderer.enabled);
-
-        Run(game, "tap CameraButton", "wait 1");
-        Assert.True(camera.position != At(game, "OutsideView").position);
-        Run(game, "wait 10");
+        Run(game, "wait 9");
         Assert.True(camera.position == At(game, "OutsideView").position);
         Assert.True(Constants.isMainCam);
 
-        Run(game, "tap CameraButton");
-        Assert.True(camera.position == At(game, "CabView").position);
+        Run(game, "tap CameraButton", "wait 1");
+        Assert.True(camera.position != At(game, "CabView").position && camera.position != At(game, "OutsideView").position);
         Assert.True(game.Scene.Game.DriveFrame.renderer.enabled);
+        Run(game, "wait 9");
+        Assert.True(camera.position == At(game, "CabView").position);
+        Assert.True(Constants.CameraInside && !Constants.isMainCam);
+        Run(game, "tap CameraButton", "wait 1");
+        Assert.True(camera.position != At(game, "CabView").position && camera.position != At(game, "OutsideView").position);
     }
 
     [Theory]
-    [InlineData(840f, 50f, 150f, "RootJoint", 359f, "Gear", 10f)]
-    [InlineData(840f, 150f, 50f, "RootJoint", 1f, "Gear", 350f)]
-    [InlineData(720f, 50f, 150f, "Joint2", 358f, "Gear2", 10f)]
-    [InlineData(720f, 150f, 50f, "Joint2", 2f, "Gear2", 350f)]
-    [InlineData(600f, 50f, 150f, "Bucket", 358f, "Gear3", 10f)]
-    [InlineData(600f, 150f, 50f, "Bucket", 2f, "Gear3", 350f)]
-    public void SwipesInAZoneTurnItsJointAndTiltItsLever(float x, float from, float to, string joint, float angle, string lever, float tilt)
+    [InlineData(840f, 50f, 150f, "RootJoint", 359f, "Gear", 10f, false)]
+    [InlineData(840f, 150f, 50f, "RootJoint", 1f, "Gear", 350f, true)]
+    [InlineData(720f, 50f, 150f, "Joint2", 358f, "Gear2", 10f, true)]
+    [InlineData(720f, 150f, 50f, "Joint2", 2f, "Gear2", 350f, true)]
+    [InlineData(600f, 50f, 150f, "Bucket", 358f, "Gear3", 10f, true)]
+    [InlineData(600f, 150f, 50f, "Bucket", 2f, "Gear3", 350f, true)]
+    public void SwipesInAZoneTurnItsJointAndTiltItsLever(float x, float from, float to, string joint, float angle, string lever, float tilt, bool sounding)
     {
         var game = Level(1, Driving);
         Player.Touch(x, from, TouchPhase.Began);
         for (int i = 0; i < 10; i++) Player.Touch(x, to, TouchPhase.Moved);
         Assert.Equal(angle, At(game, joint).eulerAngles.x, 2);
         Assert.Equal(tilt, At(game, lever).eulerAngles.x, 2);
+        Assert.Equal(sounding, Shown(game, "ExcavatorSound"));
         Player.Touch(x, to, TouchPhase.Ended);
         Assert.Equal(0f, At(game, lever).eulerAngles.x, 2);
+    }
+
+    [Fact]
+    public void TwoFingersWorkTwoZonesAtOnce()
+    {
+        var game = Level(1, Driving);
+        Fingers((720f, 50f, TouchPhase.Began));
+        Fingers((720f, 150f, TouchPhase.Moved));
+        Fingers((720f, 150f, TouchPhase.Stationary), (100f, 50f, TouchPhase.Began));
+        for (int i = 0; i < 10; i++) Fingers((720f, 150f, TouchPhase.Stationary), (100f, 150f, TouchPhase.Moved));
+        Assert.Equal(357.6f, At(game, "Joint2").eulerAngles.x, 2);
+        Assert.Equal(101f, At(game, "Excavator").position.z, 3);
+        Assert.Equal(10f, At(game, "Gear2").eulerAngles.x, 2);
+        Assert.Equal(10f, At(game, "Gear4").eulerAngles.x, 2);
+    }
+
+    [Fact]
+    public void TouchPhasesCountInFramesWithoutAPhysicsStep()
+    {
+        var game = Level(1, Driving);
+        // A 0.004 s frame is too short to hold a 0.02 s physics step.
+        Engine.FrameLength = 0.004f;
+        Player.Touch(720f, 50f, TouchPhase.Began);
+        Engine.FrameLength = 0.02f;
+        for (int i = 0; i < 10; i++) Player.Touch(720f, 150f, TouchPhase.Moved);
+        Player.Touch(720f, 150f, TouchPhase.Ended);
+        Assert.Equal(358f, At(game, "Joint2").eulerAngles.x, 2);
+
+        Player.Touch(720f, 50f, TouchPhase.Began);
+        for (int i = 0; i < 10; i++) Player.Touch(720f, 150f, TouchPhase.Moved);
+        Engine.FrameLength = 0.004f;
+        Player.Touch(720f, 150f, TouchPhase.Ended);
+        Assert.Equal(0f, At(game, "Gear2").eulerAngles.x, 2);
+    }
+
+    /// <summary>One frame with a touch for each finger.</summary>
+    static void Fingers(params (float x, float y, TouchPhase phase)[] fingers)
+    {
+        Input.touches = Array.ConvertAll(fingers, finger => new Touch { position = new Vector2(finger.x, finger.y), phase = finger.phase });
+        Engine.Step();
     }
 
     [Fact]
@@ -129,6 +171,12 @@ public class LevelTests : Play
         Assert.True(Constants.bucketHasSand && Shown(game, "SandOnBucket"));
         Run(game, "hit Bucket stay SandPile");
         Assert.True(At(game, "SandPile").localScale == new Vector3(8f, 4f, 8f));
+        for (int i = 0; i < 3; i++)
+        {
+            Constants.bucketHasSand = false;
+            Run(game, "hit Bucket stay SandPile");
+        }
+        Assert.True(At(game, "SandPile").localScale == Vector3.zero);
     }
 
     [Fact]
@@ -242,9 +290,7 @@ public class LevelTests : Play
     [Fact]
     public void ArrowMovesUpAndBack()
     {
-        var game = Level(1);
-        game.Scene.Named["Arrow"].GetComponent<Arow>().enabled = false;
-        Run(game, "tap StartButton", "wait 0.46");
+        var game = Level(1, "tap StartButton", "wait 0.46");
         Assert.Equal(7f, At(game, "Arrow").position.y, 2);
         Run(game, "wait 0.5");
         Assert.Equal(5f, At(game, "Arrow").position.y, 2);

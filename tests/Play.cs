@@ -4,7 +4,7 @@ using Xunit;
 // The game and the engine stand-in hold static state: one test at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>Starts each test from a fresh device: nothing saved, the design screen, time running.</summary>
+/// <summary>Starts each test from a fresh device: nothing saved, the design screen, time running at 50 frames a second.</summary>
 public abstract class Play
 {
     protected Play()
@@ -13,6 +13,7 @@ public abstract class Play
         Screen.width = 960;
         Screen.height = 640;
         Time.timeScale = 1f;
+        Engine.FrameLength = 0.02f;
         Constants.bucketIsOnTruck = false;
         Constants.isGameOver = false;
     }
