@@ -32,10 +32,10 @@ namespace UnityEngine
 
         /// <summary>
         /// One frame: OnEnable for behaviours that have come to run (one switched on by a script is
-        /// told at once), Start for those that have not
-        /// started, FixedUpdate once for each fixed step the frame's scaled time has filled (none
-        /// while time stands), Update, the coroutines whose wait is over, OnGUI; then time moves on,
-        /// the frame's input is cleared, and a level asked for is loaded.
+        /// told at once), Start for those that have not started, FixedUpdate once for each fixed
+        /// step the frame's scaled time has filled (none while time stands), Update, the coroutines
+        /// whose wait is over, OnGUI; then time moves on, the frame's input is cleared, and a level
+        /// asked for is loaded.
         /// </summary>
         public static void Step()
         {

@@ -36,20 +36,21 @@ public class LevelTests : Play
     {
         var game = Level(1, "tap StartButton", "tap CameraButton", "wait 1");
         var camera = At(game, "MainCamera");
-        Assert.True(camera.position != At(game, "CabView").position && camera.position != At(game, "OutsideView").position);
+        bool Travelling() => camera.position != At(game, "CabView").position && camera.position != At(game, "OutsideView").position;
+        Assert.True(Travelling());
         Assert.False(game.Scene.Game.DriveFrame.renderer.enabled);
         Run(game, "wait 9");
         Assert.True(camera.position == At(game, "OutsideView").position);
         Assert.True(Constants.isMainCam);
 
         Run(game, "tap CameraButton", "wait 1");
-        Assert.True(camera.position != At(game, "CabView").position && camera.position != At(game, "OutsideView").position);
+        Assert.True(Travelling());
         Assert.True(game.Scene.Game.DriveFrame.renderer.enabled);
         Run(game, "wait 9");
         Assert.True(camera.position == At(game, "CabView").position);
         Assert.True(Constants.CameraInside && !Constants.isMainCam);
         Run(game, "tap CameraButton", "wait 1");
-        Assert.True(camera.position != At(game, "CabView").position && camera.position != At(game, "OutsideView").position);
+        Assert.True(Travelling());
     }
 
     [Theory]
