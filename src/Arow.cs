@@ -8,7 +8,7 @@ public class Arow : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		// Started once: the looping move keeps bobbing on its own.
-		iTween.MoveBy (this.gameObject, iTween.Hash ("y", 2, "time", (float)0.5, "looptype", iTween.LoopType.pingPong));
+		iTween.MoveBy (this.gameObject, iTween.Hash ("y", 2, "time", 0.5f, "looptype", iTween.LoopType.pingPong));
 	}
 	
 	// Update is called once per frame

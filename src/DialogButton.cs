@@ -46,7 +46,7 @@ public class DialogButton : MonoBehaviour {
 		// When no camera is assigned, the camera tagged "HUDCamera" is used, and one must exist or
 		// this throws.
 		if (cam == null) 
-			cam =   ((GameObject)GameObject.FindGameObjectWithTag("HUDCamera")).GetComponent<Camera>();
+			cam =   GameObject.FindGameObjectWithTag("HUDCamera").GetComponent<Camera>();
 		
 		if(MultiresScale && MultiresPosition)
 		{
@@ -72,7 +72,7 @@ public class DialogButton : MonoBehaviour {
 		oldScale=transform.localScale;
 		
 		// Needs a SpriteRenderer on the same object; render is used in Normal and Selected.
-		render=(SpriteRenderer)gameObject.GetComponent <SpriteRenderer>().renderer ;
+		render=gameObject.GetComponent <SpriteRenderer>();
 		
 	}
 	

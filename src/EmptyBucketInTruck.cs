@@ -34,14 +34,14 @@ public class EmptyBucketInTruck : MonoBehaviour
                     // is already playing.
                     if (PlayerPrefs.GetInt("sound") ==  1)
                     {
-                        if (MainCam.GetComponent<AudioSource>().audio.isPlaying)
+                        if (MainCam.GetComponent<AudioSource>().isPlaying)
                         {
-                            MainCam.GetComponent<AudioSource>().audio.Stop();
-                            MainCam.GetComponent<AudioSource>().audio.PlayOneShot(MudThrowSound);
+                            MainCam.GetComponent<AudioSource>().Stop();
+                            MainCam.GetComponent<AudioSource>().PlayOneShot(MudThrowSound);
                         }
                     }
                     // The spawn point is the one stored by DumpTruckReleaseSand on contact.
-                    GameObject clone = (GameObject)Instantiate(SandDetonator, Constants.positionForSandStorm, Quaternion.identity);
+                    Instantiate(SandDetonator, Constants.positionForSandStorm, Quaternion.identity);
 
                     SandOnBucket.SetActive(false);
                     SandInTruck.SetActive(true);

@@ -277,7 +277,7 @@ public class GameControllerLevel3 : MonoBehaviour {
 		// the "sound" pref is 1, so GameResume can continue it.
 		Time.timeScale=0f;
 		if (PlayerPrefs.GetInt ("sound") == 1) {
-			MainCam.GetComponent<AudioSource> ().audio.Pause ();
+			MainCam.GetComponent<AudioSource> ().Pause ();
 		}
     }
     
@@ -289,7 +289,7 @@ public class GameControllerLevel3 : MonoBehaviour {
 		PauseLayer.SetActive (false);
 		Time.timeScale=1f;
 		if (PlayerPrefs.GetInt ("sound") == 1) {
-			MainCam.GetComponent<AudioSource> ().audio.Play ();
+			MainCam.GetComponent<AudioSource> ().Play ();
 		}
 	}
 	
@@ -300,7 +300,7 @@ public class GameControllerLevel3 : MonoBehaviour {
 		GameOverLayer.SetActive (true);
 		Time.timeScale=0f;
 		if (PlayerPrefs.GetInt ("sound") == 1) {
-			MainCam.GetComponent<AudioSource> ().audio.Stop();
+			MainCam.GetComponent<AudioSource> ().Stop();
 
 		}
 	}
@@ -308,9 +308,9 @@ public class GameControllerLevel3 : MonoBehaviour {
 	public void Levelcompletion() {
 
 		if (PlayerPrefs.GetInt ("sound") == 1) {
-			if(MainCam.GetComponent<AudioSource>().audio.isPlaying){
-				MainCam.GetComponent<AudioSource>().audio.Stop();
-				MainCam.GetComponent<AudioSource>().audio.PlayOneShot(LevelCompleteSound);
+			if(MainCam.GetComponent<AudioSource>().isPlaying){
+				MainCam.GetComponent<AudioSource>().Stop();
+				MainCam.GetComponent<AudioSource>().PlayOneShot(LevelCompleteSound);
 			}
 			
 

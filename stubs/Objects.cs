@@ -36,8 +36,6 @@ namespace UnityEngine
         public Transform transform => gameObject.transform;
         public string tag => gameObject.tag;
         public override string name => gameObject.name;
-        public Renderer renderer => GetComponent<Renderer>();
-        public AudioSource audio => GetComponent<AudioSource>();
 
         public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
     }
