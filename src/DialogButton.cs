@@ -134,7 +134,6 @@ public class DialogButton : MonoBehaviour {
 			RaycastHit touchedObject;
 			
 			
-			Vector2 MouseStart = new Vector2(Input.mousePosition.x ,Screen.height-Input.mousePosition.y);
 			// Android uses touches only; every other platform reads the mouse.
 			if(Application.platform == RuntimePlatform.Android)
 			{
@@ -282,14 +281,11 @@ public class DialogButton : MonoBehaviour {
 		// Both steps multiply by (height/width) of the default and (width/height) of the device,
 		// so X stretches with wider screens.
 		float scalex_for_withratio               = ((scale_x * DefaultScreenHeight)/DefaultScreenWidth) *device_width/device_height;
-		float scaley_for_heightratio             = ((scale_y * DefaultScreenWidth)/DefaultScreenHeight) * device_width/device_height;
 	
 		float scaley_for_withratio              = ((scale_y * DefaultScreenHeight)/DefaultScreenWidth)*device_width/device_height;
-		float scaleX_for_heightratio              = ((scale_y * DefaultScreenWidth)/DefaultScreenHeight)*device_height/device_width;
 		
 		
 		
-		float scaley_for_withratio_withAspect   = ((scale_y * DefaultScreenHeight)/DefaultScreenWidth)*device_height/device_width;
 		
 		if(MultiresScale)
 		{
