@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections.Generic;
 
 /// <summary>
 /// Turns bucket collisions, matched by collider name, into the swipe-permission flags in Constants,
@@ -8,8 +7,6 @@ using System.Collections.Generic;
 public class TerrainCollidor : MonoBehaviour 
 {
 	public GameObject[] BoundaryWallsOfExcavatorBucket; 
-	static Dictionary<string, int> cs;
-    static Dictionary<string, int> ct;
 	// Use this for initialization
 	void Start () 
 	{
