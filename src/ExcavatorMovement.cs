@@ -23,10 +23,10 @@ public GameObject Gear4;
     public Camera MainCam;
     public Camera GearCam;
 
-    private Rect first;
-    private Rect second;
-    private Rect third;
-    private Rect upperPart;
+    private Rect rootJointZone;
+    private Rect armZone;
+    private Rect bucketZone;
+    private Rect driveZone;
 
     private Vector2[] firstPressPos = new Vector2[4];
     private Vector2 secondPressPos;
@@ -51,9 +51,8 @@ public GameObject Gear4;
 
     {
         rb = GetComponent<Rigidbody>();
-        // The names are crossed: y holds the x euler angle and x holds the y angle.
-        y = joint2.transform.eulerAngles.x;
-        x = joint2.transform.eulerAngles.y;
+        x = joint2.transform.eulerAngles.x;
+        y = joint2.transform.eulerAngles.y;
         z = joint2.transform.eulerAngles.z;
          xRoot = rootJoint.transform.eulerAngles.x;
          yRoot = rootJoint.transform.eulerAngles.y;
@@ -90,17 +89,17 @@ public GameObject Gear4;
         // OnGUI call all rects are zero-sized and no zone matches. Example at 1920x1080: x spans
         // 1593.6 to 1785.6 and y starts at 702. The height of 0.8 of the screen reaches past the
         // bottom edge, so the zone covers everything down to the bottom.
-        first = new Rect(Screen.width * 0.83f, Screen.height * 0.65f, Screen.width * 0.1f, Screen.height * 0.8f);
+        rootJointZone = new Rect(Screen.width * 0.83f, Screen.height * 0.65f, Screen.width * 0.1f, Screen.height * 0.8f);
 
-        second = new Rect(Screen.width * 0.7f, Screen.height * 0.65f, Screen.width * 0.1f, Screen.height * 0.8f);
+        armZone = new Rect(Screen.width * 0.7f, Screen.height * 0.65f, Screen.width * 0.1f, Screen.height * 0.8f);
 
 
-        third = new Rect(Screen.width * 0.58f, Screen.height * 0.65f, Screen.width * 0.1f, Screen.height * 0.8f);
+        bucketZone = new Rect(Screen.width * 0.58f, Screen.height * 0.65f, Screen.width * 0.1f, Screen.height * 0.8f);
 
 
         // The driving zone sits on the left and is twice as wide as a joint zone. Example at
         // 1920x1080: x spans 76.8 to 460.8 and y starts at 702.
-        upperPart = new Rect(Screen.width * 0.04f, Screen.height * 0.65f, Screen.width * 0.2f, Screen.height * 0.5f);
+        driveZone = new Rect(Screen.width * 0.04f, Screen.height * 0.65f, Screen.width * 0.2f, Screen.height * 0.5f);
 
 
 
@@ -116,7 +115,7 @@ public GameObject Gear4;
             // GUI space with the origin at the top left. Flipping y here makes Contains compare
             // like with like.
             convertedtouchposition.y = Screen.height - convertedtouchposition.y;
-            if (first.Contains(convertedtouchposition))
+            if (rootJointZone.Contains(convertedtouchposition))
             {
 
                 if (touch.phase == TouchPhase.Began)
@@ -261,7 +260,7 @@ public GameObject Gear4;
             }
 
 
-            if (second.Contains(convertedtouchposition))
+            if (armZone.Contains(convertedtouchposition))
             {
 
                 if (touch.phase == TouchPhase.Began)
@@ -381,7 +380,7 @@ public GameObject Gear4;
 
 
          
-            if (third.Contains(convertedtouchposition))
+            if (bucketZone.Contains(convertedtouchposition))
             {
                 if (touch.phase == TouchPhase.Began)
 
@@ -501,7 +500,7 @@ public GameObject Gear4;
                 }
             }
 
-            if (upperPart.Contains(convertedtouchposition))
+            if (driveZone.Contains(convertedtouchposition))
             
                 {
 
