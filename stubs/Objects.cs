@@ -57,14 +57,13 @@ namespace UnityEngine
     public class MonoBehaviour : Behaviour
     {
         internal bool started, wasRunning;
-        internal readonly Action onEnable, start, update, fixedUpdate, onGUI;
+        internal readonly Action onEnable, start, update, onGUI;
 
         public MonoBehaviour()
         {
             onEnable = Message("OnEnable");
             start = Message("Start");
             update = Message("Update");
-            fixedUpdate = Message("FixedUpdate");
             onGUI = Message("OnGUI");
         }
 

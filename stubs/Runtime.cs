@@ -18,7 +18,6 @@ namespace UnityEngine
         static readonly List<string> sceneNames = new List<string>();
         static readonly Dictionary<string, Action> loaders = new Dictionary<string, Action>();
         static readonly List<(IEnumerator body, double at)> routines = new List<(IEnumerator, double)>();
-        static double physicsDue;
         internal static string pending;
 
         /// <summary>Names a scene, in build order, and the loader that builds it.</summary>
@@ -32,10 +31,9 @@ namespace UnityEngine
 
         /// <summary>
         /// One frame: OnEnable for behaviours that have come to run (one switched on by a script is
-        /// told at once), Start for those that have not started, FixedUpdate once for each fixed
-        /// step the frame's scaled time has filled (none while time stands), Update, the coroutines
-        /// whose wait is over, OnGUI; then time moves on, the frame's input is cleared, and a level
-        /// asked for is loaded.
+        /// told at once), Start for those that have not started, Update, the coroutines whose wait
+        /// is over, OnGUI; then time moves on, the frame's input is cleared, and a level asked for is
+        /// loaded.
         /// </summary>
         public static void Step()
         {
@@ -44,12 +42,6 @@ namespace UnityEngine
             foreach (var b in behaviours) b.Switched();
             foreach (var b in behaviours)
                 if (b.runs && !b.started) { b.started = true; b.start?.Invoke(); }
-            for (physicsDue += FrameLength * Time.timeScale; physicsDue >= Time.fixedDeltaTime - 1e-6; physicsDue -= Time.fixedDeltaTime)
-            {
-                Time.inFixedStep = true;
-                foreach (var b in behaviours) if (b.runs && b.started) b.fixedUpdate?.Invoke();
-                Time.inFixedStep = false;
-            }
             foreach (var b in behaviours) if (b.runs && b.started) b.update?.Invoke();
             foreach (var routine in routines.ToList())
                 if (Time.now >= routine.at) { routines.Remove(routine); Run(routine.body); }
@@ -88,14 +80,12 @@ namespace UnityEngine
     public static class Time
     {
         internal static double now;
-        internal static bool inFixedStep;
 
         public static float timeScale = 1f;
-        public static float fixedDeltaTime = 0.02f;
         public static float time => (float)now;
 
-        /// <summary>The fixed step inside FixedUpdate, else this frame's scaled length.</summary>
-        public static float deltaTime => inFixedStep ? fixedDeltaTime : Engine.FrameLength * timeScale;
+        /// <summary>This frame's scaled length.</summary>
+        public static float deltaTime => Engine.FrameLength * timeScale;
     }
 
     public static class Screen
